@@ -1,0 +1,50 @@
+namespace TORVELIA.JALREMEX.QK8Seikyu4.common
+{
+	/// <summary>
+	/// 国鳥データベースの設定で使われる文言情報
+	/// </summary>
+	public class QKNPGInfo
+	{
+		public string ProgramName;
+		public string SettingFileName;
+		public string LongName;
+		public bool IsCurrentVersion;
+		static public QKNPGInfo Old;
+		static public QKNPGInfo Cur;
+
+
+		static QKNPGInfo()
+		{
+			Old = new QKNPGInfo("給管鳥7", "property.xml", "給管鳥Ver.7", false);
+			Cur = new QKNPGInfo("給管鳥8", "property.xml", "給管鳥Ver.8", true);
+		}
+
+		public QKNPGInfo(string programName, string settingFileName, string longName, bool isCurrentVersion)
+		{
+			this.ProgramName = programName;
+			this.SettingFileName = settingFileName;
+			this.LongName = longName;
+			this.IsCurrentVersion = isCurrentVersion;
+		}
+
+		public string GetDBSettingExplanationText()
+		{
+
+			var text = string.Format("・{0}のデータベース設定と同じ内容を設定してください。", ProgramName);
+			return text;
+		}
+
+		public string GetSettingFileExplanationText()
+		{
+			var text = string.Format("　※{0}の設定ファイルは、{0}インストール先フォルダにある {1} です。", ProgramName, SettingFileName);
+			return text;
+		}
+
+		public string GetFrameText()
+		{
+			var text = string.Format("{0}{1} データベースの設定", LongName, IsCurrentVersion ? "" : "（旧）");
+			return text;
+		}
+
+	}
+}

@@ -1,0 +1,390 @@
+using TORVELIA.JALREMEX.QK8Seikyu4.Controls;
+using TORVELIA.JALREMEX.QK8Seikyu4.QKProperties;
+using TORVELIA.JALREMEX.QK8Seikyu4.Properties;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TORVELIA.JALREMEX.QK8Seikyu4
+{
+    /// <summary>
+    /// 処理メニュー画面。
+    /// </summary>
+    public class MainMenu : FormWithCloseButton
+    {
+        /// <summary>
+        /// 初期化。
+        /// </summary>
+        public MainMenu() {
+            InitializeComponent();
+            CloseButton.BringToFront();
+
+            String version = Program.GetVersionString();
+            this.Text = string.Format("{0} (v{1})", this.Text, version);
+        }
+
+        #region Designer
+
+        /// <summary>
+        /// btnZandaka のクリックでのイベント。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void btnZandaka_Click(Object sender, EventArgs e) {
+            var form = new ZandakaListForm();
+            form.ShowAndHideOwner(this);
+        }
+
+        /// <summary>
+        /// btnSetting のクリックでのイベント。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void btnSetting_Click(Object sender, EventArgs e) {
+            OpenSettingForm();
+        }
+
+        /// <summary>
+        /// 設定画面を開く。
+        /// </summary>
+        private void OpenSettingForm() {
+            var form = new JALREMEXSettingForm();
+            form.SettingChanged += form_SettingChanged;
+            form.ShowAndHideOwner(this);
+        }
+
+        /// <summary>
+        /// 設定が変更された時のイベント。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void form_SettingChanged(Object sender, EventArgs e) {
+            SetButtonEnable();
+        }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// 接続情報の再チェックが必要かどうか。
+        /// </summary>
+        private Boolean checkRequired;
+
+        /// <summary>
+        /// 画面ロード時のイベント。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void LoginForm_Load(Object sender, EventArgs e) {
+            CloseButton.BringToFront();
+            SetErrMsg("");
+
+            if (!QKProperties.QKSeikyuProperties.Default.Saved) {
+                // 初期保存がされていない場合
+                common.MessageBoxEx.ShowInfo("初期設定画面を開きます。");
+                OpenSettingForm();
+                SetButtonEnable();
+            }
+            else {
+                // 保存がされた後
+                CheckDBSettings();
+            }
+        }
+
+        /// <summary>
+        /// 本線データベースの接続情報をチェックする。<br/>
+        /// チェック状態はDBStatusクラスから通知する。
+        /// </summary>
+        private void CheckDBSettings() {
+            SetButtonEnable();
+            SetErrMsg("接続設定確認中...");
+
+            // Nowチェック中の状態取得
+            common.DBStatus.CheckDBCurrSetting();
+
+            // チェック中じゃなければバックグラウンドで旧ツールの接続情報確認開始
+            // チェック中だったらチェック実施フラグを立てて終了
+            if (DBCheckWorker.IsBusy) {
+                lock (this) {
+                    this.checkRequired = true;
+                }
+            }
+            if (!DBCheckWorker.IsBusy) {
+                DBCheckWorker.RunWorkerAsync();
+            }
+        }
+
+        /// <summary>
+        /// 本線データベースの接続情報をチェックするバックグラウンド処理。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void DBCheckWorker_DoWork(Object sender, DoWorkEventArgs e) {
+            // チェック実施フラグが立っていなければ終了。
+            while (true) {
+                lock (this) {
+                    this.checkRequired = false;
+                }
+
+                DBCheckWorker.ReportProgress(50);
+                common.DBStatus.CheckDBPrevSetting();
+                DBCheckWorker.ReportProgress(100);
+
+                lock (this) {
+                    if (!this.checkRequired) break;
+                }
+            }
+        }
+        /// <summary>
+        /// 本線データベースの接続情報をチェックするバックグラウンド処理終了時の処理。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void DBCheckWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e) {            
+            var errors = new System.Collections.Generic.List<string>();
+            if (common.DBStatus.DBCurrStatus.CheckingStatus != common.DBStatus.CheckingStatusEnum.OK)
+                errors.Add(String.Format("{0}:{1}", common.QKNPGInfo.Cur.ProgramName, common.DBStatus.DBCurrStatus.ErrorMessage));
+            if (common.DBStatus.DBPrevStatus.CheckingStatus != common.DBStatus.CheckingStatusEnum.OK && common.DBStatus.DBPrevStatus.CheckingStatus != common.DBStatus.CheckingStatusEnum.Disabled)
+                errors.Add(String.Format("{0}:{1}", common.QKNPGInfo.Old.ProgramName, common.DBStatus.DBPrevStatus.ErrorMessage));
+
+            // errMessageにエラーメッセージがあったらエラー表示、なかったらエラー非表示。
+            if (errors != null && errors.Count > 0) {
+                SetErrMsg(String.Join("\r\n", errors.ToArray()));
+            }
+            else {
+                SetErrMsg(null);
+            }
+        }
+        /// <summary>
+        /// 本線データベースの接続情報をチェックするバックグラウンド処理で進捗状態が変更された時の処理。
+        /// </summary>
+        /// <param name="sender">未使用。</param>
+        /// <param name="e">未使用。</param>
+        private void DBCheckWorker_ProgressChanged(Object sender, ProgressChangedEventArgs e) {
+            if (e.ProgressPercentage == 0) {
+                SetErrMsg(common.QKNPGInfo.Cur.ProgramName + " 接続設定確認中...");
+            }
+            if (e.ProgressPercentage == 50) {
+                SetErrMsg(common.QKNPGInfo.Old.ProgramName + " 接続設定確認中...");
+                SetButtonEnable();
+            }
+            if (e.ProgressPercentage == 100) {
+                SetButtonEnable();
+            }
+        }
+
+        /// <summary>
+        /// コントロールの活性・非活性状態を変更する。
+        /// </summary>
+        private void SetButtonEnable() {
+            // 残高一覧表示ボタン
+            Boolean accountListBtnEnabled = (common.DBStatus.DBCurrStatus.CheckingStatus == common.DBStatus.CheckingStatusEnum.OK);
+            btnZandaka.Enabled = accountListBtnEnabled;
+
+            // エラーメッセージ取得用
+            var prevDBStatus = common.DBStatus.DBPrevStatus.CheckingStatus;
+            var dbstatus = common.DBStatus.DBCurrStatus.CheckingStatus;
+
+            // エラーメッセージ表示＆ボタン非活性
+            Boolean errorExists = (
+                dbstatus == common.DBStatus.CheckingStatusEnum.NowChecking ||
+                dbstatus == common.DBStatus.CheckingStatusEnum.NoInfo ||
+                prevDBStatus == common.DBStatus.CheckingStatusEnum.NowChecking ||
+                prevDBStatus == common.DBStatus.CheckingStatusEnum.NoInfo
+            );
+            if (errorExists) {
+                // 接続確認中の表示
+                SetErrMsg("接続設定確認中...");
+            }
+            else if (accountListBtnEnabled) {
+                // 接続OKで本線tables登録済みで請求入金額管理旧ツールの情報がなくとも請求入金額管理本線ツール残高一覧を表示する。
+                SetErrMsg("");
+            }
+            else {
+                // 接続確認NGの表示
+                switch (dbstatus) {
+                    case common.DBStatus.CheckingStatusEnum.NG:
+                        SetErrMsg(common.DBStatus.DBCurrStatus.ConnectionAvailable ? "給管鳥データベースに請求入金額管理ツール用テーブルがありません。" : "給管鳥データベースに接続できません。");
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// ステータスラベルの表示メッセージを更新する。
+        /// </summary>
+        /// <param name="control">未使用。</param>
+        /// <param name="msg">表示メッセージ。</param>
+        private void SetErrMsg(System.Windows.Forms.Control control, String msg) {
+            JALREMEXPrevDBStatusLabel.Text = msg;
+        }
+        /// <summary>
+        /// ステータスラベルの表示メッセージを更新する。
+        /// </summary>
+        /// <param name="msg">表示メッセージ。</param>
+        private void SetErrMsg(String msg) {
+            SetErrMsg(btnSetting, msg);
+        }
+        #endregion
+
+        
+
+        #region Designer Part
+        /// <summary>
+        /// 必要なデザイナ変数です。
+        /// </summary>
+        private IContainer components;
+        private BaseButton btnSetting;
+        private BaseButton btnZandaka;
+        private BackgroundWorker DBCheckWorker;
+        private common.ExplainingLabel label3;
+        private common.ExplainingLabel label2;
+        private common.ExplainingLabel label1;
+        private StatusStrip statusStrip1;
+        private ToolStripStatusLabel JALREMEXPrevDBStatusLabel;
+
+        /// <summary>
+        /// 使用されているリソースに後処理を実行します。
+        /// </summary>
+        /// <param name="disposing">マネージド リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// デザイナ サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディタで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.btnSetting = new TORVELIA.JALREMEX.QK8Seikyu4.Controls.BaseButton(this.components);
+            this.btnZandaka = new TORVELIA.JALREMEX.QK8Seikyu4.Controls.BaseButton(this.components);
+            this.DBCheckWorker = new System.ComponentModel.BackgroundWorker();
+            this.label1 = new TORVELIA.JALREMEX.QK8Seikyu4.common.ExplainingLabel();
+            this.label2 = new TORVELIA.JALREMEX.QK8Seikyu4.common.ExplainingLabel();
+            this.label3 = new TORVELIA.JALREMEX.QK8Seikyu4.common.ExplainingLabel();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.JALREMEXPrevDBStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnSetting
+            // 
+            this.btnSetting.Location = new System.Drawing.Point(12, 106);
+            this.btnSetting.Name = "btnSetting";
+            this.btnSetting.Size = new System.Drawing.Size(100, 41);
+            this.btnSetting.TabIndex = 1;
+            this.btnSetting.Text = "設定等";
+            this.btnSetting.UseVisualStyleBackColor = true;
+            this.btnSetting.Click += new System.EventHandler(this.btnSetting_Click);
+            // 
+            // btnZandaka
+            // 
+            this.btnZandaka.Location = new System.Drawing.Point(12, 59);
+            this.btnZandaka.Name = "btnZandaka";
+            this.btnZandaka.Size = new System.Drawing.Size(100, 41);
+            this.btnZandaka.TabIndex = 0;
+            this.btnZandaka.Text = "残高一覧表示";
+            this.btnZandaka.UseVisualStyleBackColor = true;
+            this.btnZandaka.Click += new System.EventHandler(this.btnZandaka_Click);
+            // 
+            // DBCheckWorker
+            // 
+            this.DBCheckWorker.WorkerReportsProgress = true;
+            this.DBCheckWorker.WorkerSupportsCancellation = true;
+            this.DBCheckWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.DBCheckWorker_DoWork);
+            this.DBCheckWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.DBCheckWorker_ProgressChanged);
+            this.DBCheckWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.DBCheckWorker_RunWorkerCompleted);
+            // 
+            // label1
+            // 
+            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label1.CombinedButton = this.btnZandaka;
+            this.label1.Location = new System.Drawing.Point(10, 57);
+            this.label1.Name = "label1";
+            this.label1.Padding = new System.Windows.Forms.Padding(110, 3, 0, 3);
+            this.label1.Size = new System.Drawing.Size(574, 45);
+            this.label1.TabIndex = 4;
+            this.label1.Text = "残高一覧画面を表示します。";
+            // 
+            // label2
+            // 
+            this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.label2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label2.CombinedButton = this.btnSetting;
+            this.label2.Location = new System.Drawing.Point(10, 104);
+            this.label2.Name = "label2";
+            this.label2.Padding = new System.Windows.Forms.Padding(110, 3, 0, 3);
+            this.label2.Size = new System.Drawing.Size(574, 45);
+            this.label2.TabIndex = 5;
+            this.label2.Text = "設定画面を開きます。旧請求入金額管理ツールのデータの取り込みもこちらから行います。";
+            // 
+            // label3
+            // 
+            this.label3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.label3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label3.CombinedButton = this.CloseButton;
+            this.label3.Location = new System.Drawing.Point(10, 10);
+            this.label3.Name = "label3";
+            this.label3.Padding = new System.Windows.Forms.Padding(110, 3, 0, 3);
+            this.label3.Size = new System.Drawing.Size(574, 45);
+            this.label3.TabIndex = 3;
+            this.label3.Text = "プログラムを終了します。";
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.JALREMEXPrevDBStatusLabel});
+            this.statusStrip1.Location = new System.Drawing.Point(0, 159);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(594, 23);
+            this.statusStrip1.TabIndex = 2;
+            this.statusStrip1.Text = "statusStrip1";
+            // 
+            // JALREMEXPrevDBStatusLabel
+            // 
+            this.JALREMEXPrevDBStatusLabel.Name = "JALREMEXPrevDBStatusLabel";
+            this.JALREMEXPrevDBStatusLabel.Size = new System.Drawing.Size(135, 18);
+            this.JALREMEXPrevDBStatusLabel.Text = "JALREMEXPrevDBStatusLabel";
+            // 
+            // MainMenu
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.ClientSize = new System.Drawing.Size(594, 182);
+            this.CloseButtonText = "終了";
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.btnZandaka);
+            this.Controls.Add(this.btnSetting);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label3);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "MainMenu";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "給管鳥請求入金額管理ツール Ver.4";
+            this.Load += new System.EventHandler(this.LoginForm_Load);
+            this.Controls.SetChildIndex(this.label3, 0);
+            this.Controls.SetChildIndex(this.label1, 0);
+            this.Controls.SetChildIndex(this.label2, 0);
+            this.Controls.SetChildIndex(this.btnSetting, 0);
+            this.Controls.SetChildIndex(this.btnZandaka, 0);
+            this.Controls.SetChildIndex(this.statusStrip1, 0);
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}
