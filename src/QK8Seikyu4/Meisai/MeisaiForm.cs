@@ -241,9 +241,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
             list = tableAndControls;
             list.AddRange(new TableAndControls[]{
                 new TableAndControls
-                    ("seikyu", this.linkSeikyu, this.txtSeikyu, this.dgvSeikyuList, new SeikyuMeisaiDataAdapter()),
+                    ("Seikyu", this.linkSeikyu, this.txtSeikyu, this.dgvSeikyuList, new SeikyuMeisaiDataAdapter()),
                 new TableAndControls
-                    ("nyukin", this.linkNyukin, this.txtNyukin, this.dgvNyukinList, new NyukinMeisaiDataAdapter())
+                    ("Nyukin", this.linkNyukin, this.txtNyukin, this.dgvNyukinList, new NyukinMeisaiDataAdapter())
               }
             );
 
@@ -356,7 +356,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                     fb.Open();
 
                     string sql =
-@"SELECT p.provider_id, COALESCE(provider.provider_name, '(未登録) [' || COALESCE(p.provider_id, '----------') || ']') AS provider_name, COALESCE(provider.provider_jijigyousho_type, '0') AS pvd_jijigyousho_type FROM
+@"SELECT p.provider_id, COALESCE(provider.provider_name, '(未登録) [' || COALESCE(p.provider_id, '----------') || ']') AS provider_name, COALESCE(provider.provider_jijigyousho_type, '0') AS provider_jijigyousho_type FROM
 (SELECT provider_id FROM provider WHERE provider_jijigyousho_type = '1' 
  UNION
  SELECT provider_id FROM seikyu 

@@ -1,6 +1,5 @@
 using TORVELIA.JALREMEX.QK8Seikyu4.Controls;
 using TORVELIA.JALREMEX.QK8Seikyu4.QKProperties;
-using TORVELIA.JALREMEX.QK8Seikyu4.Properties;
 using System;
 using System.ComponentModel;
 using System.Drawing;

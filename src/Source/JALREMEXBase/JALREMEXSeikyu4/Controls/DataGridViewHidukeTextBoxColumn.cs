@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TORVELIA.JALREMEX.QK8Seikyu4.common;
-using TORVELIA.JALREMEX.QK8Seikyu4.common.WarekiExtender;
+using static TORVELIA.JALREMEX.QK8Seikyu4.common.WarekiExtender;
 using System.Windows.Forms;
 using System.ComponentModel;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using DataGridViewControls;
 
 namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 {
@@ -91,7 +90,6 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
             {
                 if (!(sheet is null))
                 {
-                    ((IDisposable)sheet).Dispose();
                     sheet = null;
 
 

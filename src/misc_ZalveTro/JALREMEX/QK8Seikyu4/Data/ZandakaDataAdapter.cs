@@ -257,6 +257,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
             string sqlGetLast = "SELECT claim_date FROM zandaka WHERE claim_date > @claim_date AND patient_id = @patient_id ORDER BY claim_date";
             FbCommand cGetLast = new FbCommand(sqlGetLast);
             AddKeyParameters(cGetLast);
+            SetKeyParameterValues(cGetLast, key);
             var dt = fb.GetDataTable(cGetLast);
 
             var lst = new List<ZandakaRecordKey>();
@@ -270,6 +271,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
                 {
                     System.DateTime claimDate = (System.DateTime)(row["claim_date"]);
                     var succKey = new ZandakaRecordKey(claimDate, key.PatientID);
+                    lst.Add(succKey);
                 }
             }
 
