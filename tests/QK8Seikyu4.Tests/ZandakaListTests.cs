@@ -56,7 +56,8 @@ namespace QK8Seikyu4.Tests
         {
             Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day), claimYM.Value);
 
-            claimYM.Value = new DateTime(2026, 9, 15);
+            // 請求年月は和暦で入力できる
+            claimYM.Text = "令和 8年 9月";
             Assert.Equal(new DateTime(2026, 9, 1), claimYM.Value);
             // ふりがな順。削除済みの利用者は出ず、非表示の利用者は残高があれば出る
             Assert.Equal(new[] { "P002", "P003", "P004", "P005", "P001" }, List.Rows.Cast<DataRow>().Select(r => (string)r["patient_code"]));

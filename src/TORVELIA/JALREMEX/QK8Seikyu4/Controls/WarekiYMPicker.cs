@@ -88,6 +88,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         {
             this.ChangingText = true;
             this.Text = this.value.ToWareki(format);
+            this.ChangingText = false;
         }
 
         /// <summary>
