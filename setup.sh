@@ -17,10 +17,7 @@ if ! listening; then
     for i in $(seq 30); do listening && break; sleep 1; done
 fi
 
-data=${QKAN_STUB_DATA:-/var/lib/firebird/3.0/data/qkan-stub}
-mkdir -p "$data"
-chown firebird:firebird "$data"
-scratch=$data/scratch.fdb
+scratch=/tmp/qk8seikyu4-scratch.fdb
 rm -f "$scratch"
 if ! echo "CREATE DATABASE 'localhost:$scratch' USER 'SYSDBA' PASSWORD 'masterkey'; DROP DATABASE;" \
         | isql-fb -q -bail >/dev/null 2>&1; then

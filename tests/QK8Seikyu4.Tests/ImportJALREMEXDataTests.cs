@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TORVELIA.JALREMEX.QK8Seikyu4;
-using TORVELIA.JALREMEX.QK8Seikyu4.Data;
 using Xunit;
 
 namespace QK8Seikyu4.Tests
@@ -118,7 +117,7 @@ namespace QK8Seikyu4.Tests
             Assert.All(rows.Table.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["selected"])));
             Assert.Equal(new[] { new DateTime(2026, 11, 1) }, imported);
 
-            var list = new ZandakaDataAdapter().GetDataTable(new DateTime(2026, 11, 1));
+            var list = Stand.ListOf(2026, 11);
             Assert.Equal("9000/15000/0/24000", Stand.Amounts(Stand.Balance(list, "P001")));
             Assert.Equal("0/5700/0/5700", Stand.Amounts(Stand.Balance(list, "P004")));
         }
@@ -131,14 +130,14 @@ namespace QK8Seikyu4.Tests
             Check("P002");
             Import(DialogResult.Yes, DialogResult.OK);
             Assert.Equal(new[] { "2 2026-09 1 1310000001 -3000 令和8年9月提供分(過去請求分取消)" }, SeikyuRows("2026-12-01"));
-            Assert.Equal("10000/-3000/0/7000", Stand.Amounts(Stand.Balance(new ZandakaDataAdapter().GetDataTable(new DateTime(2026, 12, 1)), "P002")));
+            Assert.Equal("10000/-3000/0/7000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 12), "P002")));
 
             // 前の月を後から取り込むと、以降の月の残高も更新される
             form.Close();
             Search(2026, 11);
             Check("P002");
             Import(DialogResult.Yes, DialogResult.OK);
-            Assert.Equal("18500/-3000/0/15500", Stand.Amounts(Stand.Balance(new ZandakaDataAdapter().GetDataTable(new DateTime(2026, 12, 1)), "P002")));
+            Assert.Equal("18500/-3000/0/15500", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 12), "P002")));
         }
     }
 }

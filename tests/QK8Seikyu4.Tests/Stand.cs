@@ -98,6 +98,12 @@ namespace QK8Seikyu4.Tests
             }
         }
 
+        /// <summary>請求年月の残高一覧（ZandakaDataAdapter）</summary>
+        public static DataTable ListOf(int year, int month)
+        {
+            return new ZandakaDataAdapter().GetDataTable(new DateTime(year, month, 1));
+        }
+
         /// <summary>残高一覧（ZandakaDataAdapter）の、利用者コードの行</summary>
         public static DataRow Balance(DataTable list, string patientCode)
         {

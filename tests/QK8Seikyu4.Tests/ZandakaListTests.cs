@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using TORVELIA.JALREMEX.QK8Seikyu4;
 using TORVELIA.JALREMEX.QK8Seikyu4.Controls;
-using TORVELIA.JALREMEX.QK8Seikyu4.Data;
 using TORVELIA.JALREMEX.QK8Seikyu4.Meisai;
 using Xunit;
 
@@ -44,11 +43,6 @@ namespace QK8Seikyu4.Tests
         private int Column(string name)
         {
             return Stand.Field<DataGridViewColumn>(form, name).Index;
-        }
-
-        private static DataTable ListOf(int year, int month)
-        {
-            return new ZandakaDataAdapter().GetDataTable(new DateTime(year, month, 1));
         }
 
         [Fact]
@@ -97,8 +91,8 @@ namespace QK8Seikyu4.Tests
 
             Assert.True(meisai.IsDisposed);
             Assert.Equal("0/3000/0/3000", Stand.Amounts(Stand.Balance(List, "P002")));
-            Assert.Equal("3000/8000/0/11000", Stand.Amounts(Stand.Balance(ListOf(2026, 8), "P002")));
-            Assert.Equal("11000/7000/5000/13000", Stand.Amounts(Stand.Balance(ListOf(2026, 9), "P002")));
+            Assert.Equal("3000/8000/0/11000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 8), "P002")));
+            Assert.Equal("11000/7000/5000/13000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P002")));
 
             // 入金額の列からは入金明細が開く。削除して登録
             claimYM.Value = new DateTime(2026, 8, 1);
@@ -112,7 +106,7 @@ namespace QK8Seikyu4.Tests
             Stand.Field<Button>(meisai, "btnSave").PerformClick();
 
             Assert.Equal("10000/12000/0/22000", Stand.Amounts(Stand.Balance(List, "P001")));
-            Assert.Equal("22000/9000/12000/19000", Stand.Amounts(Stand.Balance(ListOf(2026, 9), "P001")));
+            Assert.Equal("22000/9000/12000/19000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P001")));
             Assert.Empty(Stand.Query("SELECT * FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'").Rows);
         }
 
