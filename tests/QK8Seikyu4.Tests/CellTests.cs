@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using TORVELIA.JALREMEX.QK8Seikyu4.Controls;
+using TORVELIA.JALREMEX.QK8Seikyu4.common;
 using Xunit;
 
 namespace QK8Seikyu4.Tests
@@ -46,6 +47,8 @@ namespace QK8Seikyu4.Tests
             var cell = grid[0, 0];
             Assert.Equal(new DateTime(2019, 5, 1), cell.ParseFormattedValue("2019/05/01", cell.InheritedStyle, null, null));
             Assert.Equal(DBNull.Value, cell.ParseFormattedValue("あした", cell.InheritedStyle, null, null));
+            // 表示と同じ和暦の文字列から日付に戻す
+            Assert.Equal(new DateTime(1940, 5, 10), "昭和15年 5月 10日".FromWareki());
         }
 
         [Fact]

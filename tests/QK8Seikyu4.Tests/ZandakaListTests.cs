@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using TORVELIA.JALREMEX.QK8Seikyu4;
 using TORVELIA.JALREMEX.QK8Seikyu4.Controls;
+using TORVELIA.JALREMEX.QK8Seikyu4.common;
 using TORVELIA.JALREMEX.QK8Seikyu4.Meisai;
 using Xunit;
 
@@ -43,6 +45,20 @@ namespace QK8Seikyu4.Tests
         private int Column(string name)
         {
             return Stand.Field<DataGridViewColumn>(form, name).Index;
+        }
+
+        /// <summary>明細画面の新規で行を追加し、金額を入力する。</summary>
+        private static void NewRow(MeisaiForm meisai, DataGridView meisaiGrid, string kingaku)
+        {
+            Stand.Field<Button>(meisai, "btnNew").PerformClick();
+            meisaiGrid.EditingControl.Text = kingaku;
+            meisaiGrid.EndEdit();
+        }
+
+        /// <summary>明細画面の登録。表示されたメッセージを返す。</summary>
+        private static List<string> Save(MeisaiForm meisai)
+        {
+            return Dialogs.Answer(() => Stand.Field<Button>(meisai, "btnSave").PerformClick());
         }
 
         [Fact]
@@ -82,12 +98,10 @@ namespace QK8Seikyu4.Tests
             Assert.True(seikyuGrid.Visible);
 
             // 新規：明細のない月は自事業所が初期値。金額は全角でも入力できる
-            Stand.Field<Button>(meisai, "btnNew").PerformClick();
+            NewRow(meisai, seikyuGrid, "３，０００");
             var added = ((DataTable)seikyuGrid.DataSource).Rows.Cast<DataRow>().Single();
             Assert.Equal("1310000001", added["provider_id"]);
-            seikyuGrid.EditingControl.Text = "３，０００";
-            seikyuGrid.EndEdit();
-            Stand.Field<Button>(meisai, "btnSave").PerformClick();
+            Assert.Empty(Save(meisai));
 
             Assert.True(meisai.IsDisposed);
             Assert.Equal("0/3000/0/3000", Stand.Amounts(Stand.Balance(List, "P002")));
@@ -103,11 +117,48 @@ namespace QK8Seikyu4.Tests
             Assert.False(Stand.Field<DataGridView>(meisai, "dgvSeikyuList").Visible);
             nyukinGrid.CurrentCell = nyukinGrid[Stand.Field<DataGridViewColumn>(meisai, "cNyukinKingaku").Index, 0];
             Stand.Field<Button>(meisai, "btnDelete").PerformClick();
-            Stand.Field<Button>(meisai, "btnSave").PerformClick();
+            // 最後の行を削除した後の新規は、自事業所が初期値
+            NewRow(meisai, nyukinGrid, "4000");
+            Assert.Empty(Save(meisai));
 
-            Assert.Equal("10000/12000/0/22000", Stand.Amounts(Stand.Balance(List, "P001")));
-            Assert.Equal("22000/9000/12000/19000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P001")));
-            Assert.Empty(Stand.Query("SELECT * FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'").Rows);
+            Assert.Equal("10000/12000/4000/18000", Stand.Amounts(Stand.Balance(List, "P001")));
+            Assert.Equal("18000/9000/12000/15000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P001")));
+            var saved = Stand.Query("SELECT * FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'").Rows.Cast<DataRow>().Single();
+            Assert.Equal("4000/1310000001", string.Format("{0}/{1}", saved["kingaku"], saved["provider_id"]));
+        }
+
+        [Fact]
+        public void Meisai_SaveCommitsNothingWhenARowChangedElsewhereOrTheChangeIsCanceled()
+        {
+            claimYM.Value = new DateTime(2026, 8, 1);
+            Stand.DoubleClick(grid, Column("cNyukin"), Stand.RowIndex(grid, "P001"));
+            var meisai = Application.OpenForms.OfType<MeisaiForm>().Single();
+            var nyukinGrid = Stand.Field<DataGridView>(meisai, "dgvNyukinList");
+
+            // 画面を開いた後に、ほかの利用者が同じ入金明細を削除した
+            using (FBClient fb = DB.GetFB())
+            {
+                fb.ExecuteNonQuery("DELETE FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'");
+            }
+            Stand.Edit(nyukinGrid, Stand.Field<DataGridViewColumn>(meisai, "cNyukinKingaku").Index, 0, "5000");
+            NewRow(meisai, nyukinGrid, "1000");
+            Assert.Equal(new[] { "ほかの利用者が変更または削除した明細があるため、登録できませんでした。" }, Save(meisai));
+            Assert.False(meisai.IsDisposed);
+            Assert.Equal(new[] { DataRowState.Modified, DataRowState.Added }, ((DataTable)nyukinGrid.DataSource).Rows.Cast<DataRow>().Select(r => r.RowState).ToArray());
+            Assert.Equal("10000/12000/10000/12000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 8), "P001")));
+            meisai.Close();
+
+            // 登録中の通知（MeisaiChanging）で取り消された
+            Stand.DoubleClick(grid, Column("cSeikyu"), Stand.RowIndex(grid, "P002"));
+            meisai = Application.OpenForms.OfType<MeisaiForm>().Single();
+            meisai.MeisaiChanging += (sender, e) => e.Cancel = true;
+            var seikyuGrid = Stand.Field<DataGridView>(meisai, "dgvSeikyuList");
+            NewRow(meisai, seikyuGrid, "3000");
+            Assert.Equal(new[] { "残高を更新できなかったため、明細を登録しませんでした。" }, Save(meisai));
+            Assert.False(meisai.IsDisposed);
+            Assert.Equal(DataRowState.Added, ((DataTable)seikyuGrid.DataSource).Rows.Cast<DataRow>().Last().RowState);
+            Assert.Equal("0/8000/0/8000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 8), "P002")));
+            Assert.Equal("8000/7000/5000/10000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P002")));
         }
 
         [Fact]
@@ -154,13 +205,14 @@ namespace QK8Seikyu4.Tests
         {
             claimYM.Value = new DateTime(2026, 9, 1);
             string file = Stand.TempFile(".csv");
+            Stand.Edit(grid, Column("cRemarks"), Stand.RowIndex(grid, "P001"), "至急\"再請求\"");
 
             Stand.Call(Stand.Field<CSVSaveButton>(form, "btnCSVSave"), typeof(CSVSaveButton), "SaveFile", file);
 
             var lines = File.ReadAllLines(file, Encoding.GetEncoding(932));
             Assert.Equal("\"利用者コード\",\"利用者氏名\",\"ふりがな\",\"性別\",\"生年月日\",\"前月残高\",\"請求額\",\"入金額\",\"差引残高\",\"備考\"", lines[0]);
             Assert.Equal(1 + List.Rows.Count, lines.Length);
-            Assert.Contains("\"P001\",\"山田太郎\",\"やまだたろう\",\"男\",\"昭和15年 5月 10日\",\"12,000\",\"9,000\",\"12,000\",\"9,000\",\"\"", lines);
+            Assert.Contains("\"P001\",\"山田太郎\",\"やまだたろう\",\"男\",\"昭和15年 5月 10日\",\"12,000\",\"9,000\",\"12,000\",\"9,000\",\"至急\"\"再請求\"\"\"", lines);
         }
     }
 }

@@ -132,8 +132,10 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
             for (int i = 0; i < parts.Count; i++)
             {
                 sb.Append(q.GetQuoteChar());
-                sb.Append(parts[i]);
-                sb.Append(q.GetQuoteChar());
+                // 閉じるクオート文字が値の中にあれば、二重にする
+                string quote = q.GetQuoteChar();
+                sb.Append(quote.Length == 0 || parts[i] == null ? parts[i] : parts[i].Replace(quote, quote + quote));
+                sb.Append(quote);
                 if (i < parts.Count - 1)
                 {
                     sb.Append(columnSeparator);

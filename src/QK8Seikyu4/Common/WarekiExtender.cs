@@ -66,7 +66,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
         public static DateTime FromWareki(this String hiduke)
         {
             DateTime var;
-            DateTime.TryParse(hiduke, out var);
+            DateTime.TryParse(hiduke, cultureInfo, DateTimeStyles.None, out var);
             return var;
         }
 

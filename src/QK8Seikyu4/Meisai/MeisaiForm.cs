@@ -428,9 +428,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                             tc.Table = dt0;
 
                         }
-                        catch (Exception)
+                        catch (Exception exp)
                         {
-
+                            common.MessageBoxEx.ShowError(exp.Message);
                         }
                         tc.Grid.DataSource = tc.Table;
                     }
@@ -457,9 +457,11 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
             if (tab != null)
             {
                 DataRow dr = tab.NewRow();
-                if (tab.Rows.Count > 0)
+                // 削除した行を除く
+                DataRow[] rows = tab.Select();
+                if (rows.Length > 0)
                 {
-                    dr["provider_id"] = tab.Rows[tab.Rows.Count - 1]["provider_id"];
+                    dr["provider_id"] = rows[rows.Length - 1]["provider_id"];
                 }
                 else
                 {
@@ -532,21 +534,32 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                     meisaiAdapter.Adapter.DeleteCommand.Transaction = tran;
                     try
                     {
-                        meisaiAdapter.Adapter.Update(tab);
+                        // ロールバックしたときに変更が残るよう、写しで登録し、コミットの後で AcceptChanges する
+                        meisaiAdapter.Adapter.Update(tab.Copy());
                     }
                     catch (DBConcurrencyException exp)
                     {
                         int num = exp.RowCount;
                         DataRow row = exp.Row;
+                        fb.Rollback();
+                        common.MessageBoxEx.ShowError("ほかの利用者が変更または削除した明細があるため、登録できませんでした。");
+                        return;
                     }
 
                     // 入金・請求表などに通知する
+                    bool cancel = true;
                     try
                     {
-                        OnMeisaiChanging(fb);
+                        cancel = OnMeisaiChanging(fb);
                     }
                     catch (Exception)
                     {
+                    }
+                    if (cancel)
+                    {
+                        fb.Rollback();
+                        common.MessageBoxEx.ShowError("残高を更新できなかったため、明細を登録しませんでした。");
+                        return;
                     }
 
                     // 変更をコミットする
