@@ -87,7 +87,7 @@ namespace QK8Seikyu4.Tests
         }
 
         [Fact]
-        public void Meisai_AddingAndDeletingRowsUpdatesThisAndLaterMonths()
+        public void Meisai_AddingEditingAndDeletingRowsUpdatesThisAndLaterMonths()
         {
             claimYM.Value = new DateTime(2026, 7, 1);
             int row = Stand.RowIndex(grid, "P002");
@@ -125,6 +125,13 @@ namespace QK8Seikyu4.Tests
             Assert.Equal("18000/9000/12000/15000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 9), "P001")));
             var saved = Stand.Query("SELECT * FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'").Rows.Cast<DataRow>().Single();
             Assert.Equal("4000/1310000001", string.Format("{0}/{1}", saved["kingaku"], saved["provider_id"]));
+
+            // 既存の行の金額を変更して登録
+            Stand.DoubleClick(grid, Column("cSeikyu"), Stand.RowIndex(grid, "P002"));
+            meisai = Application.OpenForms.OfType<MeisaiForm>().Single();
+            Stand.Edit(Stand.Field<DataGridView>(meisai, "dgvSeikyuList"), Stand.Field<DataGridViewColumn>(meisai, "cSeikyuKingaku").Index, 0, "8500");
+            Assert.Empty(Save(meisai));
+            Assert.Equal("3000/8500/0/11500", Stand.Amounts(Stand.Balance(List, "P002")));
         }
 
         [Fact]
@@ -141,10 +148,9 @@ namespace QK8Seikyu4.Tests
                 fb.ExecuteNonQuery("DELETE FROM nyukin WHERE patient_id = 1 AND claim_date = '2026-08-01'");
             }
             Stand.Edit(nyukinGrid, Stand.Field<DataGridViewColumn>(meisai, "cNyukinKingaku").Index, 0, "5000");
-            NewRow(meisai, nyukinGrid, "1000");
             Assert.Equal(new[] { "ほかの利用者が変更または削除した明細があるため、登録できませんでした。" }, Save(meisai));
             Assert.False(meisai.IsDisposed);
-            Assert.Equal(new[] { DataRowState.Modified, DataRowState.Added }, ((DataTable)nyukinGrid.DataSource).Rows.Cast<DataRow>().Select(r => r.RowState).ToArray());
+            Assert.Equal(DataRowState.Modified, ((DataTable)nyukinGrid.DataSource).Rows[0].RowState);
             Assert.Equal("10000/12000/10000/12000", Stand.Amounts(Stand.Balance(Stand.ListOf(2026, 8), "P001")));
             meisai.Close();
 

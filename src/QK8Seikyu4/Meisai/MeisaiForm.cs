@@ -523,6 +523,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                     TableAndControls tc = this.CurrentTableAndControls;
                     DataTable tab = tc.Table;
                     DataGridView grid = tc.Grid;
+                    // 編集中のセルと行の変更をテーブルに確定する
+                    grid.EndEdit();
+                    grid.BindingContext[tab].EndCurrentEdit();
                     IMeisaiDataAdapter meisaiAdapter = tc.AdapterContainer;
 
                     // データアダプタに編集用のトランザクションを割り当てる
