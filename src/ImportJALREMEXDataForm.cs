@@ -145,7 +145,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
                 , nmDetailTableName
                 , cSelected.FalseValue);
             using (FBClient fb = DB.GetFB())
-            using (FBClient fb_jalremex6 = DB.GetFBQKN6())
+            using (FBClient fbPrev = DB.GetFBPrev())
             {
                 try
                 {
@@ -155,7 +155,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
 
                     this.dtMain = null;     // ここでも明示的にNULLを入れておく
 
-                    FBClient[] clients = { fb, fb_jalremex6 };
+                    FBClient[] clients = { fb, fbPrev };
                     foreach (FBClient client in clients)
                     {
                         try

@@ -131,7 +131,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
                 return;
             }
 
-            var importer = new ImportOldVersionData(DB.GetFBQKN6(), DB.GetFB());
+            var importer = new ImportOldVersionData(DB.GetFBPrev(), DB.GetFB());
             importer.ProgressChanged += importer_ProgressChanged;
             this.Cursor = Cursors.WaitCursor;
             try

@@ -242,14 +242,14 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         /// <param name="style">罫線を設定するスタイル</param>
         private void SetupBorders(NetOffice.ExcelApi.Style style)
         {
-            foreach (XlBordersIndex borderInex in new[] { XlBordersIndex.xlEdgeBottom,
+            foreach (XlBordersIndex borderIndex in new[] { XlBordersIndex.xlEdgeBottom,
                         XlBordersIndex.xlEdgeTop,
                         XlBordersIndex.xlEdgeLeft,
                         XlBordersIndex.xlEdgeRight})
             {
-                style.Borders[borderInex].LineStyle = XlLineStyle.xlContinuous;
-                style.Borders[borderInex].Weight = (int)XlBorderWeight.xlHairline;
-                style.Borders[borderInex].ColorIndex = (int)XlColorIndex.xlColorIndexNone;
+                style.Borders[borderIndex].LineStyle = XlLineStyle.xlContinuous;
+                style.Borders[borderIndex].Weight = (int)XlBorderWeight.xlHairline;
+                style.Borders[borderIndex].ColorIndex = (int)XlColorIndex.xlColorIndexNone;
             }
         }
 

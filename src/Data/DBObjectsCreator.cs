@@ -75,8 +75,8 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
                     this.DeleteObject(oi);
                 }
 
-                DBObjectInfoWithError tory = this.CreateObject(oi);
-                if (!oi.IgnoreCreationError && tory.Exception != null)
+                DBObjectInfoWithError result = this.CreateObject(oi);
+                if (!oi.IgnoreCreationError && result.Exception != null)
                 {
                     return false;
                 }

@@ -83,10 +83,10 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
                 }
             }
         }
-        static FbCommand CreateCommandWithParameters(String sql, bool ignoreSeikyuID=false)
+        static FbCommand CreateCommandWithParameters(String sql, bool ignoreRecordID=false)
         {   // 引数のSQL文に、パラメータを設定して、戻す
             var ret = new FbCommand(sql);
-            AddParameters(ret, ignoreSeikyuID);
+            AddParameters(ret, ignoreRecordID);
             return ret;
         }
     }

@@ -9,9 +9,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
 
 		public string PatientName { get; private set; }
 
-		public MeisaiFormKey(int patiendID, string patientName, DateTime claimDate)
+		public MeisaiFormKey(int patientID, string patientName, DateTime claimDate)
 		{
-			this.PatientID = patiendID;
+			this.PatientID = patientID;
 			this.ClaimDate = claimDate;
 			this.PatientName = patientName;
 		}

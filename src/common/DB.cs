@@ -59,7 +59,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
             return GetFB(DBCurrConInf);
         }
 
-        public static FBClient GetFBQKN6()
+        public static FBClient GetFBPrev()
         {
             if (DBPrevConInf == null)
             {

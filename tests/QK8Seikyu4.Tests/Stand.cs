@@ -75,7 +75,7 @@ namespace QK8Seikyu4.Tests
                 if (!creator.CheckTablesExistance())
                     Assert.True(creator.CreateTables(false));
             }
-            Dialogs.Answer(() => new ImportOldVersionData(DB.GetFBQKN6(), DB.GetFB()).ClearAllAndImportAll());
+            Dialogs.Answer(() => new ImportOldVersionData(DB.GetFBPrev(), DB.GetFB()).ClearAllAndImportAll());
         }
 
         public static void DropToolTables()
