@@ -17,7 +17,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         public ExcelSaveClassBase saver { get; set; }
 
         /// <summary>
-        /// 「Excel保存」の「Excel保存」っぽい名前
+        /// 「Excel保存」ボタンの既定の表示文字列
         /// </summary>
         private const string defaultText = "Excel保存(&X)";
 
@@ -40,7 +40,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         /// </summary>
         public virtual string SheetName { get; set; }
         /// <summary>
-        /// 「Excel保存」の「Excel保存」っぽい名前
+        /// 「Excel保存」ボタンの既定の表示文字列
         /// </summary>
         [DefaultValue(defaultText)]
         public override string Text

@@ -49,7 +49,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 
                 #region 対象となるシートを選択
 
-                // 残ったシート（タ゛フ゛5ル）を選択する
+                // 残ったシートを選択する
                 sheet = book.Worksheets.First<object>() as Worksheet;
 
                 #endregion

@@ -133,7 +133,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
         }
 
         /// <summary>
-        /// デーブルが存在するかを判定（staticメソッド）
+        /// テーブルが存在するかを判定（staticメソッド）
         /// </summary>
         /// <param name="db"></param>
         /// <param name="checkSQL"></param>

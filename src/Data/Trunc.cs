@@ -12,7 +12,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
         // 備考 remarks の最大文字数
         public const int Remarks_Size = 128;
 
-        // ProviderID 調剤機関ID の最大文字数
+        // ProviderID 事業所ID の最大文字数
         public const int ProviderID_Size = 10;
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Import
 		{
 			try
 			{
-				// 残高レコードののキー（生年月と患者IDの組み合わせ）を格納しておくリスト
+				// 残高レコードのキー（請求年月と患者IDの組み合わせ）を格納しておくリスト
 				var zandakaRecordKeyList = new List<ZandakaRecordKey>();
 
 				this.OnProgressChanged(40, "残高データ取り込みと、入金データ作成を行っています。");

@@ -10,7 +10,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.QKProperties
 	/// </summary>
 	public class QKSeikyuProperties : PropertiesBase
 	{
-		// プロパティは静的なファイルに依存しない那欧アクセスができるようにしている
+		// プロパティは静的なファイルに依存しないようなアクセスができるようにしている
 		static new public QKSeikyuProperties Default;
 
 

@@ -7,7 +7,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.QKProperties
     // <remarks>
     // ***
     // *** 本クラスは明示的エントリとして特定のValueを必要な場合のみ参照します
-    // *** もし現在の値もしくはデフォルト値のどちらかだけがが必要ならValueClass.CurrentValueもしくはValueClass.DefaultValueを
+    // *** もし現在の値もしくはデフォルト値のどちらかだけが必要ならValueClass.CurrentValueもしくはValueClass.DefaultValueを
     // *** ValueClassを介さずに直接参照してください
     // ***
     // </remarks>

@@ -1,7 +1,7 @@
 namespace TORVELIA.JALREMEX.QK8Seikyu4.common
 {
 	/// <summary>
-	/// 国鳥データベースの設定で使われる文言情報
+	/// 給管鳥データベースの設定で使われる文言情報
 	/// </summary>
 	public class QKNPGInfo
 	{
