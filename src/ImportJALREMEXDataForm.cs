@@ -166,8 +166,8 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
 
                             AddRows(dt);
                         }
-                        catch (Exception ex)
-                        { ;} // 新旧クエリどちらかのSQL文にエラーが発生しても、
+                        catch (Exception)
+                        { } // 新旧クエリどちらかのSQL文にエラーが発生しても、
                              // とにかく続けます
                     }
 
@@ -180,11 +180,11 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
                         , currentClaimYM.ToWareki("gggy年M月請求分")
                         , (dtMain == null || dtMain.Rows.Count == 0) ? "取込対象データなし" : String.Format("全 {0:#,0}件", dtMain.Rows.Count));
                 }
-                catch (FbException ex)
+                catch (FbException)
                 {
                     this.dtMain = null;
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     this.dtMain = null;
                 }
@@ -339,7 +339,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
             }
 
             Boolean isChecked =
-                (check != null && !((check) is DBNull) && Convert.ToInt32(check) == (int)cSelected.TrueValue);
+                (check != null && !(check is DBNull) && Convert.ToInt32(check) == (int)cSelected.TrueValue);
 
             this.dgvList.Rows[rowIndex].DefaultCellStyle.BackColor =
                 isChecked ? Color.Yellow : this.dgvList.DefaultCellStyle.BackColor;

@@ -109,7 +109,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         {
             int[] widths = { 12, 15, 20, 5, 20, 10, 10, 10, 10, 20 };
 
-            int c = 1;
+            int c = excelIndexBias;
             foreach (var width in widths)
             {
                 sheet.Column(c++).Width = width;
@@ -121,11 +121,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 
             for (int row = 0; row < dgv.Rows.Count; row++)
             {
-                var dr = dgv.Rows[row];
-
                 foreach (var item in visibleCols)
                 {
-                    sheet.Cell(row + 1 + 1, item.Value).Value = dgv[item.Key, row].Value;  // 1 base ＆ for heading
+                    sheet.Cell(row + headerRows + excelIndexBias, item.Value).Value = dgv[item.Key, row].Value;  // 1 base ＆ for heading
                 }
             }
 

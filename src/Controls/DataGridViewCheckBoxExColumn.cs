@@ -36,7 +36,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         /// 幅を取得、設定
         /// </summary>
         [DefaultValue(defaultWidth)]
-        public int Width
+        public new int Width
         {
             get { return base.Width; }
             set { base.Width = value; }

@@ -30,8 +30,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
                 if (value != null && value.GetType() == typeof(DateTime))
                 {
                     var owningColumn = this.OwningColumn as DataGridViewHidukeTextBoxColumn;
-                    var str = GetFormattedValue(owningColumn, (DateTime)value);
-                    return str;
+                    return GetFormattedValue(owningColumn, (DateTime)value);
                 }
             }
             catch (Exception)
@@ -47,21 +46,18 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         private static String GetFormattedValue(DataGridViewHidukeTextBoxColumn owningColumn, DateTime value)
         {
             var formatStrings = owningColumn.FormatStrings;
-            var strDateTime = "";
             try
             {
                 if (owningColumn != null && owningColumn.EraMode == WarekiExtender.EraMode.Wareki)
                 {
-                    strDateTime = WarekiExtender.ToWareki(value, formatStrings[WarekiExtender.EraMode.Wareki]);
-                    return strDateTime;
+                    return WarekiExtender.ToWareki(value, formatStrings[WarekiExtender.EraMode.Wareki]);
                 }
             }
             catch (Exception)
             {
                 return "";
             }
-            strDateTime = value.ToString(formatStrings[WarekiExtender.EraMode.Seireki]);
-            return strDateTime;
+            return value.ToString(formatStrings[WarekiExtender.EraMode.Seireki]);
         }
 
         public override object ParseFormattedValue(

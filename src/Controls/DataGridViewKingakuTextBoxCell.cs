@@ -26,9 +26,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         /// <returns>変換後の金額。変換できない場合は DBNull。</returns>
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            object ret = formattedValue;
-            decimal rtn = 0;
-            ret = formattedValue as string;
+            object ret = formattedValue as string;
             if (ret != null)
             {
                 string zen = "０１２３４５６７８９．。、，－ー";
@@ -41,8 +39,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
                 }
             }
             try {
-                rtn = Convert.ToDecimal(ret);
-                return rtn;
+                return Convert.ToDecimal(ret);
             }
             catch {
                 return System.DBNull.Value;

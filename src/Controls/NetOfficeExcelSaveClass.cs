@@ -149,7 +149,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 
         private void SetupColumnWidth(Worksheet sheet)
         {
-            int colPos = 1;
+            int colPos = excelIndexBias;
             int[] widths = { 12, 15, 20, 5, 20, 10, 10, 10, 10, 20 };
             foreach (int width in widths)
             {
@@ -161,10 +161,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         {
             for (int row = 0; row < dgv.Rows.Count; row++)
             {
-                DataGridViewRow dgvRow = dgv.Rows[row];
                 foreach (KeyValuePair<int, int> colPair in visibleCols)
                 {
-                    sheet.Cells[row + 1 + 1, colPair.Value].Value = dgv[colPair.Key, row].Value;
+                    sheet.Cells[row + headerRows + excelIndexBias, colPair.Value].Value = dgv[colPair.Key, row].Value;
                 }
             }
         }
@@ -230,8 +229,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
             pos = "ヘッダスタイルを設定";
 
             // 1行目（ヘッダ行）にスタイルを設定する。
-            string rangeLayIndexStr = String.Format("1:{0}", 1);
-            NetOffice.ExcelApi.Name headerStyleName = excel.Names.Add("headerRange", sheet.Range(String.Format("{0}", rangeLayIndexStr)));
+            NetOffice.ExcelApi.Name headerStyleName = excel.Names.Add("headerRange", sheet.Range("1:1"));
             headerStyleName.RefersToRange.Style = headerStyle;
             #endregion
         }

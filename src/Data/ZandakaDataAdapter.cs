@@ -93,8 +93,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Data
                 fb.Open();
 
                 Adapter.SelectCommand.Parameters["@claim_date"].Value = claimYM;
-                int pid = patientID;
-                Adapter.SelectCommand.Parameters["@patient_id"].Value = pid;
+                Adapter.SelectCommand.Parameters["@patient_id"].Value = patientID;
 
                 var dt = fb.GetDataTable(Adapter.SelectCommand);
 

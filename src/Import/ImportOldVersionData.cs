@@ -218,7 +218,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Import
 							val = Trunc.GetTruncatedProviderID(val as string, true);
 							break;
 						case "remarks":
-							val = Trunc.GetTruncatedStringValue(val as string, 128, true);
+							val = Trunc.GetTruncatedStringValue(val as string, Trunc.Remarks_Size, true);
 							break;
 						default:
 							break;
@@ -317,7 +317,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Import
 							val = Trunc.GetTruncatedProviderID(val as string, true);
 							break;
 						case "remarks":
-							val = Trunc.GetTruncatedStringValue(val as string, 128, true);
+							val = Trunc.GetTruncatedStringValue(val as string, Trunc.Remarks_Size, true);
 							break;
 						default:
 							break;

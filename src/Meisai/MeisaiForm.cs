@@ -235,11 +235,9 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
         public MeisaiForm()
         {
             this.InitializeComponent();
-            List<TableAndControls> list;
             // ビューの初期化
             tableAndControls = new List<TableAndControls>();
-            list = tableAndControls;
-            list.AddRange(new TableAndControls[]{
+            tableAndControls.AddRange(new TableAndControls[]{
                 new TableAndControls
                     ("Seikyu", this.linkSeikyu, this.txtSeikyu, this.dgvSeikyuList, new SeikyuMeisaiDataAdapter()),
                 new TableAndControls
@@ -408,7 +406,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                             dt0.Columns["patient_id"].DefaultValue = patID;
                             dt0.Columns["claim_date"].DefaultValue = claimDate;
                             if (dt0.Columns.Contains("claim_type"))
-                                dt0.Columns["claim_type"].DefaultValue = 3;
+                                dt0.Columns["claim_type"].DefaultValue = (int)ClaimType.ClaimTypeEnum.Other;
                             else if (dt0.Columns.Contains("nyukin_type"))
                             {
                                 dt0.Columns["nyukin_type"].DefaultValue = 1;
@@ -540,10 +538,8 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                         // ロールバックしたときに変更が残るよう、写しで登録し、コミットの後で AcceptChanges する
                         meisaiAdapter.Adapter.Update(tab.Copy());
                     }
-                    catch (DBConcurrencyException exp)
+                    catch (DBConcurrencyException)
                     {
-                        int num = exp.RowCount;
-                        DataRow row = exp.Row;
                         fb.Rollback();
                         common.MessageBoxEx.ShowError("ほかの利用者が変更または削除した明細があるため、登録できませんでした。");
                         return;

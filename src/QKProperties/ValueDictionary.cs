@@ -157,13 +157,13 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.QKProperties
             }
         }
 
-        public void Add(string key, ValueClass vc)
+        public new void Add(string key, ValueClass vc)
         {
             base.Add(key, vc);
         }
         public void Add(string key, string value)
         {
-            base.Add(key, (ValueClass)(value));
+            base.Add(key, value);
         }
 
         #endregion

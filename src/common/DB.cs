@@ -31,7 +31,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
             {
                 ReadXMLConfig(QKSeikyuProperties.Default);
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -44,7 +44,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
                 FBClient fb = new FBClient(fbcs);
                 return fb;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return null;
             }
@@ -70,8 +70,8 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
 
         public static void ReadXMLConfig(QKSeikyuProperties p)
         {
-            DBCurrConInf = ReadXMLConfig((QKNDBConfig)p.CurrDBConfig);
-            DBPrevConInf = ReadXMLConfig((QKNDBConfig)p.PrevDBConfig);
+            DBCurrConInf = ReadXMLConfig(p.CurrDBConfig);
+            DBPrevConInf = ReadXMLConfig(p.PrevDBConfig);
         }
 
         public static FbConnectionStringBuilder ReadXMLConfig(QKNDBConfig dbConfig)
@@ -117,7 +117,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
             {
                 xd.Load(filename);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return;
             }

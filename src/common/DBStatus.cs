@@ -143,7 +143,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
                             fb.Open();
                             ConnectionAvailable = true;
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             ConnectionAvailable = false;
                             CheckingStatus = CheckingStatusEnum.NG;
@@ -168,7 +168,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
                             }
                             TableAvailable = true;
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             TableAvailable = false;
                             CheckingStatus = CheckingStatusEnum.NG;
@@ -178,7 +178,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return;

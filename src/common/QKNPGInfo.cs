@@ -30,20 +30,17 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
 		public string GetDBSettingExplanationText()
 		{
 
-			var text = string.Format("・{0}のデータベース設定と同じ内容を設定してください。", ProgramName);
-			return text;
+			return string.Format("・{0}のデータベース設定と同じ内容を設定してください。", ProgramName);
 		}
 
 		public string GetSettingFileExplanationText()
 		{
-			var text = string.Format("　※{0}の設定ファイルは、{0}インストール先フォルダにある {1} です。", ProgramName, SettingFileName);
-			return text;
+			return string.Format("　※{0}の設定ファイルは、{0}インストール先フォルダにある {1} です。", ProgramName, SettingFileName);
 		}
 
 		public string GetFrameText()
 		{
-			var text = string.Format("{0}{1} データベースの設定", LongName, IsCurrentVersion ? "" : "（旧）");
-			return text;
+			return string.Format("{0}{1} データベースの設定", LongName, IsCurrentVersion ? "" : "（旧）");
 		}
 
 	}

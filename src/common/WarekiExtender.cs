@@ -9,7 +9,6 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
         static WarekiExtender()
         {
             cultureInfo = new System.Globalization.CultureInfo("ja-JP", true);
-            cultureInfo = new System.Globalization.CultureInfo("ja-JP", true);
             cultureInfo.DateTimeFormat.Calendar = new JapaneseCalendar();
         }
 
