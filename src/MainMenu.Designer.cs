@@ -18,7 +18,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
         private common.ExplainingLabel label2;
         private common.ExplainingLabel label1;
         private StatusStrip statusStrip1;
-        private ToolStripStatusLabel JALREMEXPrevDBStatusLabel;
+        private ToolStripStatusLabel DBStatusLabel;
 
         /// <summary>
         /// 使用されているリソースに後処理を実行します。
@@ -45,7 +45,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
             this.label2 = new TORVELIA.JALREMEX.QK8Seikyu4.common.ExplainingLabel();
             this.label3 = new TORVELIA.JALREMEX.QK8Seikyu4.common.ExplainingLabel();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.JALREMEXPrevDBStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.DBStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -119,18 +119,18 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.JALREMEXPrevDBStatusLabel});
+            this.DBStatusLabel});
             this.statusStrip1.Location = new System.Drawing.Point(0, 159);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(594, 23);
             this.statusStrip1.TabIndex = 2;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // JALREMEXPrevDBStatusLabel
+            // DBStatusLabel
             // 
-            this.JALREMEXPrevDBStatusLabel.Name = "JALREMEXPrevDBStatusLabel";
-            this.JALREMEXPrevDBStatusLabel.Size = new System.Drawing.Size(135, 18);
-            this.JALREMEXPrevDBStatusLabel.Text = "JALREMEXPrevDBStatusLabel";
+            this.DBStatusLabel.Name = "DBStatusLabel";
+            this.DBStatusLabel.Size = new System.Drawing.Size(135, 18);
+            this.DBStatusLabel.Text = "DBStatusLabel";
             // 
             // MainMenu
             // 

@@ -216,7 +216,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
         /// <param name="control">未使用。</param>
         /// <param name="msg">表示メッセージ。</param>
         private void SetErrMsg(System.Windows.Forms.Control control, String msg) {
-            JALREMEXPrevDBStatusLabel.Text = msg;
+            DBStatusLabel.Text = msg;
         }
         /// <summary>
         /// ステータスラベルの表示メッセージを更新する。

@@ -87,7 +87,7 @@ namespace QK8Seikyu4.Tests
             var menu = StartTests.OpenMenu(out startMessages);
             Assert.Empty(startMessages);
             Assert.True(Stand.Field<Button>(menu, "btnZandaka").Enabled);
-            Assert.True(string.IsNullOrEmpty(Stand.Field<ToolStripStatusLabel>(menu, "JALREMEXPrevDBStatusLabel").Text));
+            Assert.True(string.IsNullOrEmpty(Stand.Field<ToolStripStatusLabel>(menu, "DBStatusLabel").Text));
         }
 
         [Fact]

@@ -52,14 +52,14 @@ namespace QK8Seikyu4.Tests
             var menu = OpenMenu(out messages);
             Assert.Empty(messages);
             Assert.True(Stand.Field<Button>(menu, "btnZandaka").Enabled);
-            Assert.True(string.IsNullOrEmpty(Stand.Field<ToolStripStatusLabel>(menu, "JALREMEXPrevDBStatusLabel").Text));
+            Assert.True(string.IsNullOrEmpty(Stand.Field<ToolStripStatusLabel>(menu, "DBStatusLabel").Text));
             menu.Close();
 
             // Ver.8 の設定が、ツール用テーブルのないデータベースを指している
             Stand.UseSettings(Stand.DatabasePath(7));
             menu = OpenMenu(out messages);
             Assert.False(Stand.Field<Button>(menu, "btnZandaka").Enabled);
-            Assert.Equal("給管鳥8:テーブルが存在しません。", Stand.Field<ToolStripStatusLabel>(menu, "JALREMEXPrevDBStatusLabel").Text);
+            Assert.Equal("給管鳥8:テーブルが存在しません。", Stand.Field<ToolStripStatusLabel>(menu, "DBStatusLabel").Text);
         }
 
         [Fact]
