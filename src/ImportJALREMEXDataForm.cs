@@ -180,17 +180,19 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
                         , currentClaimYM.ToWareki("gggy年M月請求分")
                         , (dtMain == null || dtMain.Rows.Count == 0) ? "取込対象データなし" : String.Format("全 {0:#,0}件", dtMain.Rows.Count));
                 }
-                catch (FbException)
+                catch (FbException ex)
                 {
                     this.dtMain = null;
+                    MessageBoxEx.ShowError("給管鳥請求情報の検索中にエラーが発生しました。\r\n" + ex.Message);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     this.dtMain = null;
+                    MessageBoxEx.ShowError("給管鳥請求情報の検索中にエラーが発生しました。\r\n" + ex.Message);
                 }
                 finally
                 {
-                    this.dvMain = this.dtMain != null ? new DataView(dtMain) : null;
+                    this.dvMain = this.dtMain != null ? dtMain.DefaultView : null;
                     this.dgvList.DataSource = this.dvMain;
                 }
             }

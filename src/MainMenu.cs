@@ -141,6 +141,13 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
         /// <param name="sender">未使用。</param>
         /// <param name="e">未使用。</param>
         private void DBCheckWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e) {            
+            // ループを抜けた後に立ったチェック実施フラグは、ここで再チェックする
+            lock (this) {
+                if (this.checkRequired) {
+                    DBCheckWorker.RunWorkerAsync();
+                    return;
+                }
+            }
             var errors = new System.Collections.Generic.List<string>();
             if (common.DBStatus.DBCurrStatus.CheckingStatus != common.DBStatus.CheckingStatusEnum.OK)
                 errors.Add(String.Format("{0}:{1}", common.QKNPGInfo.Cur.ProgramName, common.DBStatus.DBCurrStatus.ErrorMessage));

@@ -50,7 +50,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         {
             if (csvSource == null)
             {
-                return;
+                throw new Exception("保存するデータがありません。");
             }
 
             using (StreamWriter sw = new StreamWriter(fileName, false, Encoding.GetEncoding(932)))
@@ -100,6 +100,7 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 
             for (int r = 0; r < source.Rows.Count; r++)
             {
+                if (source.Rows[r].IsNewRow) continue;
                 parts.Clear();
                 foreach (int hCol in visibleColumnIndex)
                 {

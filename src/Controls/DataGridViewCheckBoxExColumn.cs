@@ -13,6 +13,11 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
 
         private const int defaultWidth = 40;
 
+        /// <summary>
+        /// CurrentCellDirtyStateChanged を登録したDataGridView
+        /// </summary>
+        private DataGridView handledGrid;
+
         #endregion
 
         #region インスタンス化
@@ -52,6 +57,8 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Controls
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
+            if (handledGrid != null) handledGrid.CurrentCellDirtyStateChanged -= DataGridView_CurrentCellDirtyStateChanged;
+            handledGrid = DataGridView;
             if (DataGridView != null) DataGridView.CurrentCellDirtyStateChanged += new EventHandler(DataGridView_CurrentCellDirtyStateChanged);
         }
 

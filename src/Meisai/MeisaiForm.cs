@@ -380,13 +380,14 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                             zcmd.Parameters["@claim_date"].Value = claimDate;
                             zcmd.Parameters["@patient_id"].Value = patID;
                             DataTable tab = fb.GetDataTable(zcmd);
-                            if (tab != null && tab.Rows.Count > 0)
+                            if (tab != null && tab.Rows.Count > 0 && tab.Rows[0]["zenzan"] != DBNull.Value)
                             {
                                 d = (decimal)tab.Rows[0]["zenzan"];
                             }
                         }
-                        catch (Exception)
+                        catch (Exception exp)
                         {
+                            common.MessageBoxEx.ShowError(exp.Message);
                         }
                         SetKingaku(txtZenzan, d);
                     }
@@ -513,8 +514,10 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.Meisai
                     {
                         tran = fb.BeginTransaction();
                     }
-                    catch (Exception)
+                    catch (Exception exp)
                     {
+                        common.MessageBoxEx.ShowError(exp.Message);
+                        return;
                     }
 
                     // 変更を反映する請求・入金データアダプタとテーブル

@@ -36,8 +36,10 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4.common
         public static string GetTypeName(int type)
         {
             ClaimTypeEnum t=(ClaimTypeEnum)type;
+            string name;
+            claimTypeList.TryGetValue(t, out name);
 
-            return claimTypeList[t];
+            return name;
         }
 
         public static string GetRemarksString(DateTime targetDate, int type, bool cancel)

@@ -65,6 +65,8 @@ namespace QK8Seikyu4.Tests
             var rows = Search(2026, 11);
 
             Assert.Equal(4, rows.Count);
+            // 両データベースの請求を、対象年月・ふりがなの順に表示する
+            Assert.Equal(new[] { "P003", "P004", "P002", "P001" }, rows.Cast<DataRowView>().Select(r => (string)r["patient_code"]));
             var p001 = rows.Cast<DataRowView>().Single(r => (string)r["patient_code"] == "P001");
             Assert.Equal(12000m, Convert.ToDecimal(p001["seikyu"]));
             Assert.Equal(3000m, Convert.ToDecimal(p001["jihi"]));
