@@ -180,11 +180,6 @@ namespace TORVELIA.JALREMEX.QK8Seikyu4
                         , currentClaimYM.ToWareki("gggy年M月請求分")
                         , (dtMain == null || dtMain.Rows.Count == 0) ? "取込対象データなし" : String.Format("全 {0:#,0}件", dtMain.Rows.Count));
                 }
-                catch (FbException ex)
-                {
-                    this.dtMain = null;
-                    MessageBoxEx.ShowError("給管鳥請求情報の検索中にエラーが発生しました。\r\n" + ex.Message);
-                }
                 catch (Exception ex)
                 {
                     this.dtMain = null;
